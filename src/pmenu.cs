@@ -46,8 +46,7 @@ public GUITexture knopka;
            }
            if(GUI.Button(new Rect(Screen.width/2-25, Screen.height/2+30, 100, 30), "Restart"))
            {
-               // Loading a scene from here leaves Time.timeScale at zero, since it is not reset
-               // first.
+               Time.timeScale = 1;
                Application.LoadLevel(Restart);
            }
            if(GUI.Button(new Rect(Screen.width/2-25, Screen.height/2+90, 100, 30), "Menu"))
@@ -91,6 +90,7 @@ public GUITexture knopka;
                 // Confirmation for leaving to the main menu; No returns to the pause panel.
                 if(GUI.Button(new Rect(Screen.width/2-55, Screen.height/2, 100, 30), "Yes"))
                    {
+                       Time.timeScale = 1;
                        Application.LoadLevel(MainMenu);
                    }
                    if(GUI.Button(new Rect(Screen.width/2+55, Screen.height/2, 100, 30), "No"))

@@ -48,7 +48,7 @@ void Update()
                {
                 if(GUI.Button(new Rect(Screen.width/2-55, Screen.height/2, 100, 30), "Yes"))
                    {
-                       // The main menu scene loads with Time.timeScale still at zero.
+                       Time.timeScale = 1;
                        Application.LoadLevel(MainMenu);
                    }
                    if(GUI.Button(new Rect(Screen.width/2+55, Screen.height/2, 100, 30), "No"))
