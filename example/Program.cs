@@ -33,7 +33,7 @@ public class Scene
         var ai = enemy.AddComponent<AI>();
         ai.SeeDistance = 10;
         ai.AttackDistance = 2;
-        ai.ai = enemy.AddComponent<NavMeshAgent>();
+        enemy.AddComponent<NavMeshAgent>();
         ai.Idle = Clip(clips, "Idle");
         ai.Walk = Clip(clips, "Walk");
         ai.Attack = Clip(clips, "Attack");

@@ -22,7 +22,7 @@ public AnimationClip Attack;
 	
 	// Start needs an object tagged "Player" in the scene, or Update fails on a null target.
 	target = GameObject.FindGameObjectWithTag ("Player").GetComponent<Transform> ();
-    ai.GetComponent<NavMeshAgent> ();
+    ai = GetComponent<NavMeshAgent> ();
 	}
 	
 	void Update () {

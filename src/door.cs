@@ -39,7 +39,7 @@ public class door : MonoBehaviour {
                     opened = !opened; // toggle the door
 
                     // One clip serves both ways: opening plays it forward from 0, closing plays it
-                    // backward from 1.
+                    // backward from its end.
                     if (opened)
                     {
                         audio_source.PlayOneShot(open_sound);
@@ -50,7 +50,7 @@ public class door : MonoBehaviour {
                     else
                     {
                         audio_source.PlayOneShot(close_sound);
-                        anim["door"].time = 1.0f;
+                        anim["door"].time = anim["door"].length;
                         anim["door"].speed = -1f;
                         anim.Play("door");
                     }
